@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class sumunadds2 : MonoBehaviour
+{
+	public GameObject Target;
+
+	public AudioClip scream;
+
+	public runtoplayer2 Asd;
+
+	private void Start()
+	{
+		this.Target = GameObject.FindGameObjectWithTag("Player");
+		this.Asd = GameObject.Find("Wangel2").GetComponent<runtoplayer2>();
+	}
+
+	private void Update()
+	{
+		float distance = Vector3.Distance(this.Target.transform.position, base.transform.position);
+		if (distance > 10f)
+		{
+			base.animation.Play("Iwazaru_idle");
+		}
+		// PlayOneShot runs every frame in range, so the sounds stack up.
+		if (distance <= 10f)
+		{
+			base.animation.Stop("Iwazaru_idle");
+			base.animation.Play("Iwazaru_scream");
+			base.audio.PlayOneShot(this.scream);
+			// This enables the Wangel2 runner that heads for Iwazaru2.
+			this.Asd.GetComponent<runtoplayer2>().enabled = true;
+		}
+	}
+}
