@@ -278,7 +278,7 @@ public class PlayerManager : MonoBehaviour
 		
 		if(pickupBool == true)
 		{
-			GUI.Label(examineRect, pickupGUIText);
+			GUI.Label(pickupRect, pickupGUIText);
 		}
 		
 		if(photoOneBool == true)
@@ -302,7 +302,7 @@ public class PlayerManager : MonoBehaviour
 		{
 			
 			// Releasing Action closes any open text and resumes time that was paused by the
-			// photos.
+			// photos. It returns at once, so the same release does not open the text again.
 			if(Input.GetButtonUp("Action") == true)
 			{
 				signOneBool = false;
@@ -315,6 +315,7 @@ public class PlayerManager : MonoBehaviour
 				photoOneBool = false;
 				photoTwoBool = false;
 				Time.timeScale = 1;
+				return;
 				
 			}
 			
@@ -671,13 +672,13 @@ IEnumerator NoBulbText()
 		{
 		creepySoundPitch = 0.7f;
 		drumDelay = -0.8f;
-		creepySoundVolume = 0.6f;
+		creepySoundVolume = 0.8f;
 		}
 		else if(sqrDist < 100f)
 		{
 		creepySoundPitch = 0.7f;
 		drumDelay = -0.7f;
-		creepySoundVolume = 0.8f;
+		creepySoundVolume = 0.6f;
 		}
 		else if(sqrDist < 200f)
 		{

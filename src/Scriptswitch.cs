@@ -6,8 +6,8 @@ using UnityEngine;
 public class Scriptswitch : MonoBehaviour {
 	
 	public GUItest cameraGUItest;
-	public AIghostchase aiCube;
-	public 		Waypointscript wayPointScript;
+	public chaseplayer aiCube;
+	public 		FollowPath wayPointScript;
 	
 	
 	
@@ -20,8 +20,8 @@ public class Scriptswitch : MonoBehaviour {
 	// Expects "Main Camera" to carry GUItest and "ghostaimobwithanimation" to carry both AI
 	// components.
 	cameraGUItest = GameObject.Find("Main Camera").GetComponent<GUItest>();
-	aiCube = GameObject.Find("ghostaimobwithanimation").GetComponent<AIghostchase>();
-	wayPointScript = GameObject.Find("ghostaimobwithanimation").GetComponent<Waypointscript>();
+	aiCube = GameObject.Find("ghostaimobwithanimation").GetComponent<chaseplayer>();
+	wayPointScript = GameObject.Find("ghostaimobwithanimation").GetComponent<FollowPath>();
 	
 	}
 	
@@ -35,15 +35,15 @@ public class Scriptswitch : MonoBehaviour {
 		// not flicker.
 		if(cameraGUItest.heat<= 35)
 		{
-			((AIghostchase)GetComponent(typeof(AIghostchase))).enabled = true;
-			((Waypointscript)GetComponent(typeof(Waypointscript))).enabled = false;
+			((chaseplayer)GetComponent(typeof(chaseplayer))).enabled = true;
+			((FollowPath)GetComponent(typeof(FollowPath))).enabled = false;
 				
 		}
 		
 		if(cameraGUItest.heat>= 40)
 		{
-			((AIghostchase)GetComponent(typeof(AIghostchase))).enabled = false;
-			((Waypointscript)GetComponent(typeof(Waypointscript))).enabled = true;
+			((chaseplayer)GetComponent(typeof(chaseplayer))).enabled = false;
+			((FollowPath)GetComponent(typeof(FollowPath))).enabled = true;
 				
 		}
 		

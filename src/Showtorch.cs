@@ -8,13 +8,13 @@ public class ShowTorch : MonoBehaviour {
 	public bool Showtorch;
 	
 	
-	public Torlerio torchBeDead;
+	public LightBehavior torchBeDead;
 
 	// Use this for initialization
 	void Start () {
 	
 		
-		torchBeDead = GameObject.Find("Spotlight").GetComponent<Torlerio>();
+		torchBeDead = GameObject.Find("Spotlight").GetComponent<LightBehavior>();
 	}
 	
 	// Update is called once per frame

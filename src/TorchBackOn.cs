@@ -6,7 +6,7 @@ public class TorchBackOn : MonoBehaviour
 	
 	public  pickupClue MyTorch;
 	
-	public Ericlightofhell scriptOn;
+	public LightBehavior scriptOn;
 	// Use this for initialization
 	
 	
@@ -16,7 +16,7 @@ public class TorchBackOn : MonoBehaviour
 		MyTorch = GameObject.Find("PlayerBn").GetComponent<pickupClue>();
 		
 		
-		scriptOn = GameObject.Find("Spotlight").GetComponent<Ericlightofhell>();
+		scriptOn = GameObject.Find("Spotlight").GetComponent<LightBehavior>();
 		
 		torchLight = GetComponent<Light>();
 	}

@@ -9,11 +9,6 @@ public class spawnenemy : MonoBehaviour
 
 	private void Start()
 	{
-	}
-
-	private void Update()
-	{
-		// This runs every frame, so a new demongirl spawns each frame.
 		UnityEngine.Object.Instantiate(this.demongirl, this.spawnpoint.position, this.spawnpoint.rotation);
 	}
 }
