@@ -39,7 +39,7 @@ public static class Game
 		string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 2 && words[0] == "show") return Show(words[1].Replace('_', ' '));
 		HashSet<string> keys = new HashSet<string>();
-		float mx = 0, my = 0, value, frames;
+		float mx = 0, my = 0, value;
 		string click = null;
 		float? slider = null;
 		if (words.Length == 0 || !int.TryParse(words[0], out int count) || count < 0) return "cannot read: " + line;
@@ -60,7 +60,7 @@ public static class Game
 		Engine.mouseY = my;
 		Engine.slider = slider;
 		Engine.click = click;
-		for (frames = 0; frames < count && !Engine.quit; frames++) Engine.Frame();
+		for (int frame = 0; frame < count && !Engine.quit; frame++) Engine.Frame();
 		string shown = Application.loadedLevelName + (Engine.quit ? " (quit)" : "");
 		foreach (GuiCall call in Engine.drawn) shown += "\n  " + call;
 		return shown + "\n  heard: " + string.Join(", ", Engine.heard.Distinct());
@@ -128,7 +128,8 @@ public static class Game
 	{
 		GameObject player = Make("PlayerBn", 0, 1, 0, "Player");
 		Add<CharacterController>(player);
-		AudioSource voice = Add<AudioSource>(player), steps = Add<AudioSource>(player), breath = Add<AudioSource>(player);
+		Add<AudioSource>(player);
+		AudioSource steps = Add<AudioSource>(player), breath = Add<AudioSource>(player);
 		GameObject cam = Make("Main Camera", 0, 0.8f, 0, "MainCamera", player);
 		Add<Camera>(cam);
 		Add<FPSMouseLook>(cam).RotXY = FPSMouseLook.RotationAxis.MouseY;
