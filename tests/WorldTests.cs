@@ -6,9 +6,9 @@ using Xunit;
 
 public class WorldTests
 {
+	/// <summary>Steps into Sluggy's spawn trigger and back out of its hearing.</summary>
 	static void SpawnSluggy()
 	{
-		Play.Level("This One2");
 		Play.Put("PlayerBn", 246, 620);
 		Play.Run("1");
 		Play.Put("PlayerBn", 246, 560);
@@ -40,6 +40,7 @@ public class WorldTests
 	[Fact]
 	public void SluggyHearingRangeFollowsThePlayersNoise()
 	{
+		Play.Level("This One2");
 		SpawnSluggy();
 		FPSInputControllerB controller = Play.Get<FPSInputControllerB>("PlayerBn");
 		foreach (float[] noise in new[] { new[] { 0f, 2.5f, 4 }, new[] { 1f, 9, 11 }, new[] { 2f, 19, 21 } })
@@ -63,9 +64,7 @@ public class WorldTests
 		Play.Press("f");
 		Play.Run("200");
 		Assert.Null(Play.Find("RadioOnTable"));
-		Play.Put("PlayerBn", 246, 620);
-		Play.Run("1");
-		Play.Put("PlayerBn", 246, 560);
+		SpawnSluggy();
 		Play.Run("1 mouse1");
 		AIChase chase = Play.Get<AIChase>("Sluggy(Clone)");
 		Play.Run("300");
