@@ -227,7 +227,7 @@ namespace UnityEngine
 					float d = c.Distance(origin + direction * t);
 					if (d < 0.001f)
 					{
-						hitInfo = new RaycastHit { collider = c, distance = t, point = origin + direction * t };
+						hitInfo = new RaycastHit { collider = c, distance = t };
 						break;
 					}
 					t += d;
