@@ -75,7 +75,8 @@ public static class Game
 		{
 			if (c is Transform) continue;
 			text += "\n  " + c.GetType().Name + (c is Behaviour && !((Behaviour)c).enabled ? " (disabled)" : "") + ":";
-			foreach (MemberInfo m in c.GetType().GetMembers(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly))
+			for (Type t = c.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
+			foreach (MemberInfo m in t.GetMembers(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly))
 			{
 				object v;
 				if (m is FieldInfo) v = ((FieldInfo)m).GetValue(c);
@@ -89,6 +90,7 @@ public static class Game
 
 	static string Format(object v)
 	{
+		if (v is Material) return ((Material)v).color.ToString();
 		if (v is Array) return "[" + string.Join(", ", ((Array)v).Cast<object>().Select(Format)) + "]";
 		return v == null || (v is UnityEngine.Object && !(UnityEngine.Object)v) ? "null" : v.ToString();
 	}
@@ -138,7 +140,9 @@ public static class Game
 		Add<Rigidbody>(deoderant);
 		Add<throwItem>(cam).DeoderantPrefab = Engine.Prefab(deoderant);
 		GameObject spot = Make("Spotlight", 0.3f, -0.2f, 0.3f, "Torchlight", cam);
-		Add<Light>(spot);
+		Light beam = Add<Light>(spot);
+		beam.intensity = 2.5f;
+		beam.range = 30;
 		Add<LightBehavior>(spot);
 		Add<TorchBackOn>(spot);
 		GameObject torch = Make("Torch", 0, 0, 0, "Untagged", spot);
@@ -249,7 +253,9 @@ public static class Game
 		Add<Animation>(iwazaru2);
 		Add<AudioSource>(iwazaru2);
 		Add<sumunadds2>(iwazaru2).scream = Clip("scream2", 2);
-		screamer.Wangel = Engine.Prefab(Runner("Wangel", 0, 0, iwazaru, null));
+		GameObject add = Solid("Wangel", 0, 0, 0, "WangelEnemy", 0.5f, true);
+		Add<EnemyScript>(add);
+		screamer.Wangel = Engine.Prefab(add);
 		Runner("Wangel", 209, 390, iwazaru, null);
 		Runner("Wangel1", 239, 360, iwazaru, null);
 		Runner("Wangel2", 150, 330, iwazaru, iwazaru2).GetComponent<RUntowardsscreamerscript>().enabled = false;

@@ -6,6 +6,7 @@ public class deathscript : MonoBehaviour
 	public Texture nooneleavesalive;
 	public Texture bloodspat;	
 	public Texture bloodspat2;	
+	bool dead;
 	
 	void Start()
 		{
@@ -14,6 +15,12 @@ public class deathscript : MonoBehaviour
 	void OnTriggerEnter(Collider player)
 	{
 		if (player.tag == "Player") 
+			dead = true;
+	}
+	
+	void OnGUI()
+	{
+		if (dead)
 		{			
 		// draw guis
 		GUI.DrawTexture(new Rect(700, 200, 600, 200),bloodspat2);

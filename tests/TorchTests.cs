@@ -10,6 +10,7 @@ public class TorchTests
 		Play.Level("This One2");
 		PlayerManager manager = Play.Get<PlayerManager>("PlayerBn");
 		Light spot = Play.Get<Light>("Spotlight");
+		Assert.Equal(new[] { 30f, 2.5f, 30 }, new[] { spot.spotAngle, spot.intensity, spot.range });
 		Play.Run("200 mouse0");
 		Assert.True(Play.Heard("charge"));
 		Assert.True(Play.Get<Light>("Glow").intensity > 3);

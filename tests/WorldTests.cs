@@ -86,6 +86,7 @@ public class WorldTests
 		Play.Run("20");
 		Assert.False(Play.Find("Iwazaru").activeSelf);
 		Assert.Equal(1, Play.Count("Wangel(Clone)"));
+		Assert.True(Vector3.Distance(Play.At("Wangel(Clone)"), Play.At("PlayerBn")) < 1);
 		Play.Level("This One2");
 		Play.Put("PlayerBn", 150, 305);
 		Play.Run("1");
@@ -115,8 +116,6 @@ public class WorldTests
 	public void TriggersAndSmallScriptsDoTheirWork()
 	{
 		Play.Level("This One2");
-		StringWriter log = new StringWriter();
-		Console.SetError(log);
 		Play.Put("PlayerBn", 0, 210);
 		Play.Run("1");
 		Assert.True(WalkOnGravel.gravBool);
@@ -130,9 +129,14 @@ public class WorldTests
 		Play.Put("PlayerBn", 0, 240);
 		Play.Run("1");
 		Assert.Null(Play.Find("Lantern"));
+		Play.Put("Mirotro", 0, 250);
+		Play.Run("1");
+		Assert.NotNull(Play.Find("Branch"));
 		Play.Put("PlayerBn", 0, 250);
 		Play.Run("1");
 		Assert.Null(Play.Find("Branch"));
+		StringWriter log = new StringWriter();
+		Console.SetError(log);
 		Play.Put("PlayerBn", 0, 260);
 		Play.Run("1");
 		Assert.Contains("PlayerBn", log.ToString());
@@ -140,9 +144,6 @@ public class WorldTests
 		Play.Put("PlayerBn", 0, 270);
 		Play.Run("1");
 		Assert.True(Play.Heard("pickup"));
-		Play.Put("PlayerBn", 0, 280);
-		Play.Run("1");
-		Assert.True(Play.Drawn("youaredead"));
 		Play.Run("1 mouse1");
 		Assert.True(Play.Get<Rigidbody>("Deoderant(Clone)").velocity.z > 0);
 		Play.Put("Ghost", 0, 300);
@@ -157,5 +158,11 @@ public class WorldTests
 		Play.Put("PlayerBn", 20, 0);
 		Play.Run("1");
 		Assert.Equal("sdfv4", Application.loadedLevelName);
+		Play.Level("This One2");
+		Play.Put("PlayerBn", 0, 280);
+		Play.Run("31");
+		Assert.True(Play.Drawn("youaredead") && Play.Drawn("Play Again") && Play.Drawn("Exit"));
+		Play.Run("1 click=Play_Again");
+		Assert.Equal("mainmenu", Application.loadedLevelName);
 	}
 }
