@@ -253,9 +253,7 @@ public static class Game
 		Add<Animation>(iwazaru2);
 		Add<AudioSource>(iwazaru2);
 		Add<sumunadds2>(iwazaru2).scream = Clip("scream2", 2);
-		GameObject add = Solid("Wangel", 0, 0, 0, "WangelEnemy", 0.5f, true);
-		Add<EnemyScript>(add);
-		screamer.Wangel = Engine.Prefab(add);
+		screamer.Wangel = Chaser("Wangel");
 		Runner("Wangel", 209, 390, iwazaru, null);
 		Runner("Wangel1", 239, 360, iwazaru, null);
 		Runner("Wangel2", 150, 330, iwazaru, iwazaru2).GetComponent<RUntowardsscreamerscript>().enabled = false;
@@ -265,10 +263,16 @@ public static class Game
 		menu.bloodspat = menu.bloodspat2 = death.bloodspat;
 		menu.Buttonskin = Skin("Buttons");
 		menu.Otherskin = Skin("Options");
-		GameObject wangel1 = Solid("Wangel1", 0, 0, 0, "WangelEnemy", 0.5f, true);
-		Add<EnemyScript>(wangel1);
-		menu.Wangel1 = Engine.Prefab(wangel1);
+		menu.Wangel1 = Chaser("Wangel1");
 		Add<FPSMouseLook>(player).RotXY = FPSMouseLook.RotationAxis.MouseX;
+	}
+
+	/// <summary>A Wangel prefab that chases the player with EnemyScript from the start.</summary>
+	static GameObject Chaser(string name)
+	{
+		GameObject chaser = Solid(name, 0, 0, 0, "WangelEnemy", 0.5f, true);
+		Add<EnemyScript>(chaser);
+		return Engine.Prefab(chaser);
 	}
 
 	/// <summary>A Wangel that walks to its screamer and then chases with EnemyScript; with a second screamer, runtoplayer2 waits to take it there.</summary>
