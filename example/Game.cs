@@ -216,7 +216,7 @@ public static class Game
 		GameObject chime = Solid("Chime", 0, 1, 270, "Untagged", 1, true);
 		Add<AudioSource>(chime);
 		Add<playSoundCollision>(chime).collisionSound = Clip("pickup");
-		deathscript death = Add<deathscript>(Solid("DeathMark", 0, 1, 280, "Untagged", 1, true));
+		deathscript death = Add<deathscript>(Solid("DeathMark", 0, 1, -20, "Untagged", 1, true));
 		death.youaredead = Art("youaredead", 587, 115);
 		death.bloodspat = death.bloodspat2 = Art("bloodspat", 250, 200);
 		Solid("ClosedSign", -10, 1.8f, 12, "closedsign");

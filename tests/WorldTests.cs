@@ -159,7 +159,7 @@ public class WorldTests
 		Play.Run("1");
 		Assert.Equal("sdfv4", Application.loadedLevelName);
 		Play.Level("This One2");
-		Play.Put("PlayerBn", 0, 280);
+		Play.Put("PlayerBn", 0, -20);
 		Play.Run("31");
 		Assert.True(Play.Drawn("youaredead") && Play.Drawn("Play Again") && Play.Drawn("Exit"));
 		Play.Run("1 click=Play_Again");
