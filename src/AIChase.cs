@@ -64,9 +64,9 @@ public class AIChase : MonoBehaviour
 		if(!radioSpawned){
 		GetComponent<Animation>().Play("sluggy_walk");
 		// Resumes the path every frame. The chase block below pauses it again for as long as the
-		// target stays in range. With no arguments, iTween Pause and Resume act on every tween in
-		// the scene.
-		iTween.Resume();
+		// target stays in range. Pause and Resume name this object, so other enemies' paths are
+		// left as they are.
+		iTween.Resume(gameObject);
 		}
 		// The distance is taken before DetectRadio can switch targets, so a new target only
 		// affects the range check on the next frame. Rotation uses it straight away.
@@ -83,7 +83,7 @@ public class AIChase : MonoBehaviour
 		{
 			// Squared lengths avoid a square root. At walk noise the range is 10, so the chase
 			// starts when sqrLen < 100.
-			iTween.Pause();
+			iTween.Pause(gameObject);
 			myTransform.rotation = Quaternion.Slerp(myTransform.rotation, Quaternion.LookRotation(target.position - myTransform.position), rotationSpeed * Time.deltaTime);
 			GetComponent<Animation>()["sluggy_walk"].speed = 1.8f;
 			GetComponent<Animation>().Play("sluggy_walk");

@@ -39,28 +39,28 @@ public class FPSMouseLook : MonoBehaviour {
 	void Update(){
 	
 		
-		if(RotXY == RotationAxis.MouseX){
+		if((RotXY & RotationAxis.MouseX) == RotationAxis.MouseX){
 			// Scaled by deltaTime so the turn rate does not depend on frame rate. Sensitivity is
 			// static and shared by every instance.
 			rotationX += Input.GetAxis("Mouse X") * sensitivityX * Time.deltaTime;
 			rotationX = ClampAngle(rotationX, minimumX, maximumX);
 			
 			Quaternion xQuaternion = Quaternion.AngleAxis(rotationX, Vector3.up);
-		// Each axis rebuilds the rotation from originalRotation alone, so an instance applies one
-		// axis only.
+		// Each axis rebuilds the rotation from originalRotation. The Y axis keeps the X turn, so an
+		// instance with both axes, the default, applies both.
 		transform.localRotation = originalRotation * xQuaternion;
 			
 			
 		}
 		
 		
-		if(RotXY == RotationAxis.MouseY){
+		if((RotXY & RotationAxis.MouseY) == RotationAxis.MouseY){
 			
 			rotationY -= Input.GetAxis("Mouse Y") * sensitivityY * Time.deltaTime;
 			rotationY = ClampAngle(rotationY, minimumY, maximumY);
 			
 			Quaternion yQuaternion = Quaternion.AngleAxis(rotationY, Vector3.right);
-			transform.localRotation = originalRotation * yQuaternion;
+			transform.localRotation = originalRotation * Quaternion.AngleAxis(rotationX, Vector3.up) * yQuaternion;
 		}
 		
 	

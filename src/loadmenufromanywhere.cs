@@ -27,6 +27,8 @@ public class loadmenufromanywhere : MonoBehaviour
 
 	private bool Canleave;
 
+	private bool wangel1Spawned;
+
 	public GameObject Sluggy;
 
 	public GameObject Wangel;
@@ -176,11 +178,11 @@ public class loadmenufromanywhere : MonoBehaviour
 		}
 		else
 		{
-			// Drawn in scaled GUI space, so at 1920x1200 this is screen centre but it drifts at
-			// other sizes.
+			// Drawn in scaled GUI space, so the screen-centre rect is divided by the scale to stay at
+			// the centre at any screen size.
 			int size = (int)((float)Screen.width * 0.0125f);
 			int half = size / 2;
-			GUI.DrawTexture(new Rect((float)(Screen.width / 2 - half), (float)(Screen.height / 2 - half), (float)size, (float)size), this.crossHairTex, ScaleMode.ScaleAndCrop);
+			GUI.DrawTexture(new Rect((float)(Screen.width / 2 - half) / this.scale.x, (float)(Screen.height / 2 - half) / this.scale.y, (float)size / this.scale.x, (float)size / this.scale.y), this.crossHairTex, ScaleMode.ScaleAndCrop);
 		}
 		if (this.dead)
 		{
@@ -253,10 +255,11 @@ public class loadmenufromanywhere : MonoBehaviour
 
 	private void OnTriggerEnter(Collider carCollider)
 	{
-		if (carCollider.gameObject.name == "Goodcar" && this.Canleave)
+		if (carCollider.gameObject.name == "Goodcar" && this.Canleave && !this.wangel1Spawned)
 		{
-			// Reaching the car spawns a Wangel1 at a fixed point to chase the escaping player.
+			// Reaching the car spawns one Wangel1 at a fixed point to chase the escaping player.
 			UnityEngine.Object.Instantiate(this.Wangel1, new Vector3(45f, 1f, 591f), Quaternion.identity);
+			this.wangel1Spawned = true;
 			if (this.Death.death == 3f)
 			{
 				base.transform.LookAt(new Vector3(this.Wangel1.transform.position.x, base.transform.position.y, this.Wangel1.transform.position.z));

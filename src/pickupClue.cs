@@ -58,7 +58,7 @@ public class pickupClue : MonoBehaviour
 		float radioDistance2 = Vector3.Distance(this.Radiopickup2.transform.position, base.transform.position);
 		float keyDistance = Vector3.Distance(this.key.transform.position, base.transform.position);
 		Debug.Log("grabbing items distances");
-		if (radioDistance <= 3f)
+		if (radioDistance <= 3f && this.Radiopickup.activeInHierarchy)
 		{
 			Debug.Log("near radio");
 			if (Input.GetKeyDown("e"))
@@ -66,17 +66,18 @@ public class pickupClue : MonoBehaviour
 				this.itemPickedUp = true;
 				Debug.Log("cluepicked up");
 				// The object disabled is found by tag, not by the field measured above, so tag and
-				// field must be the same object.
+				// field must be the same object. The tag finds nothing once it is hidden, so each
+				// item is checked only while its field's object is active.
 				GameObject.FindWithTag("RadioItem1").SetActive(false);
 			}
 		}
-		if (radioDistance2 <= 3f && Input.GetKeyDown("e"))
+		if (radioDistance2 <= 3f && this.Radiopickup2.activeInHierarchy && Input.GetKeyDown("e"))
 		{
 			this.itemPickedUp = true;
 			Debug.Log("cluepicked up");
 			GameObject.FindWithTag("RadioItem2").SetActive(false);
 		}
-		if (torchDistance <= 3f)
+		if (torchDistance <= 3f && this.torchonground.activeInHierarchy)
 		{
 			Debug.Log("near torch");
 			if (Input.GetKeyDown("e"))
@@ -87,7 +88,7 @@ public class pickupClue : MonoBehaviour
 				GameObject.FindWithTag("torchpickup").SetActive(false);
 			}
 		}
-		if (torchDistance2 <= 3f)
+		if (torchDistance2 <= 3f && this.torchonground2.activeInHierarchy)
 		{
 			Debug.Log("near torch2");
 			if (Input.GetKeyDown("e"))
@@ -97,7 +98,7 @@ public class pickupClue : MonoBehaviour
 			}
 		}
 		// The third torch is picked up from 6 units, twice the range of the others.
-		if (torchDistance3 <= 6f)
+		if (torchDistance3 <= 6f && this.torchonground3.activeInHierarchy)
 		{
 			Debug.Log("near torch3");
 			if (Input.GetKeyDown("e"))
@@ -107,7 +108,7 @@ public class pickupClue : MonoBehaviour
 			}
 		}
 		// One E press can collect every item in range at once, because each check runs on its own.
-		if (keyDistance <= 3f && Input.GetKeyDown("e"))
+		if (keyDistance <= 3f && this.key.activeInHierarchy && Input.GetKeyDown("e"))
 		{
 			this.keyget = true;
 			Debug.Log("Key picked up");

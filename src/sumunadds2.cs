@@ -8,6 +8,8 @@ public class sumunadds2 : MonoBehaviour
 
 	public runtoplayer2 Asd;
 
+	private bool screamed;
+
 	private void Start()
 	{
 		this.Target = GameObject.FindGameObjectWithTag("Player");
@@ -21,12 +23,16 @@ public class sumunadds2 : MonoBehaviour
 		{
 			base.animation.Play("Iwazaru_idle");
 		}
-		// PlayOneShot runs every frame in range, so the sounds stack up.
+		// The scream plays once, on the first frame in range.
 		if (distance <= 10f)
 		{
 			base.animation.Stop("Iwazaru_idle");
 			base.animation.Play("Iwazaru_scream");
-			base.audio.PlayOneShot(this.scream);
+			if (!this.screamed)
+			{
+				base.audio.PlayOneShot(this.scream);
+				this.screamed = true;
+			}
 			// This enables the Wangel2 runner that heads for Iwazaru2.
 			this.Asd.GetComponent<runtoplayer2>().enabled = true;
 		}

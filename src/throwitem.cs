@@ -14,8 +14,8 @@ public class throwItem : MonoBehaviour
 		if (Input.GetMouseButtonDown(1))
 		{
 			GameObject gameObject = UnityEngine.Object.Instantiate(this.DeoderantPrefab, base.transform.position, base.transform.rotation) as GameObject;
-			// This force is small and in world +Z, not along the thrower's facing.
-			gameObject.rigidbody.AddForce(0f, 0f, 1f);
+			// Thrown along the thrower's facing, with the force the radio is thrown with.
+			gameObject.rigidbody.AddForce(base.transform.forward * 750f);
 		}
 	}
 }

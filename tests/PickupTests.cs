@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -131,6 +133,13 @@ public class PickupTests
 		Play.Press("e");
 		Assert.False(Play.Find("Key").activeSelf);
 		Assert.True(clues.keyget);
+		StringWriter log = new StringWriter();
+		Console.SetError(log);
+		Play.Press("e");
+		Play.Put("PlayerBn", 0, 129);
+		Play.Press("e");
+		Console.SetError(TextWriter.Null);
+		Assert.DoesNotContain("Exception", log.ToString());
 	}
 
 	[Fact]

@@ -72,6 +72,11 @@ public class PlayerTests
 		Play.Run("60 my=-5");
 		Assert.Equal(-Math.Sin(50 * Math.PI / 180), Play.Find("Main Camera").transform.forward.y, 2);
 		Assert.True(Screen.lockCursor);
+		GameObject head = new GameObject("Head");
+		head.AddComponent<FPSMouseLook>();
+		Play.Run("9 mx=3 my=-5");
+		Assert.Equal(Math.Cos(50 * Math.PI / 180), head.transform.forward.x, 2);
+		Assert.Equal(-Math.Sin(50 * Math.PI / 180), head.transform.forward.y, 2);
 	}
 
 	[Fact]
@@ -168,6 +173,16 @@ public class PlayerTests
 		Assert.True(Play.Grey("Find Key"));
 		Play.Run("1 escape");
 		Assert.False(Play.Drawn("24x24"));
+		Screen.width = 1280;
+		Screen.height = 800;
+		Play.Level("This One2");
+		Play.Run("1");
+		Screen.width = 1920;
+		Screen.height = 1200;
+		Rect cross = Engine.drawn.Find(c => c.ToString().Contains("[16x16]")).rect;
+		Assert.Equal(640, cross.x + cross.width / 2, 2);
+		Assert.Equal(400, cross.y + cross.height / 2, 2);
+		Assert.Equal(16, cross.width, 2);
 	}
 
 	[Fact]

@@ -19,6 +19,7 @@ public class WorldTests
 	public void SluggySpawnsOncePatrolsAndChasesWhenItHearsTheRunningPlayer()
 	{
 		Play.Level("This One2");
+		GameObject prefab = Play.Get<Spawnsluggy>("SluggyTrigger").Sluggy;
 		Play.Put("PlayerBn", 246, 620);
 		Play.Run("1");
 		Assert.Equal(new Vector3(246, 1, 647).ToString(), Play.At("Sluggy(Clone)").ToString());
@@ -35,6 +36,16 @@ public class WorldTests
 		Assert.True(Play.At("Sluggy(Clone)").z > 652);
 		Play.Run("90 left_shift");
 		Assert.True(Play.At("Sluggy(Clone)").z < 650);
+		// A second Sluggy: whichever one hears the player pauses its own path, and the other patrols.
+		GameObject first = Play.Find("Sluggy(Clone)");
+		GameObject second = (GameObject)UnityEngine.Object.Instantiate(prefab, first.transform.position + new Vector3(60, 0, 0), Quaternion.identity);
+		foreach (GameObject[] heardAndNot in new[] { new[] { first, second }, new[] { second, first } })
+		{
+			Play.Put("PlayerBn", heardAndNot[0].transform.position.x, heardAndNot[0].transform.position.z - 2);
+			Play.Run("1");
+			Assert.True(heardAndNot[0].GetComponent<iTween>().isPaused);
+			Assert.False(heardAndNot[1].GetComponent<iTween>().isPaused);
+		}
 	}
 
 	[Fact]
@@ -92,6 +103,8 @@ public class WorldTests
 		Play.Run("1");
 		Assert.True(Play.Heard("scream2"));
 		Assert.True(Play.Get<runtoplayer2>("Wangel2").enabled);
+		Play.Run("30");
+		Assert.False(Play.Heard("scream2"));
 	}
 
 	[Fact]
@@ -144,8 +157,9 @@ public class WorldTests
 		Play.Put("PlayerBn", 0, 270);
 		Play.Run("1");
 		Assert.True(Play.Heard("pickup"));
+		Play.Run("9 mx=3");
 		Play.Run("1 mouse1");
-		Assert.True(Play.Get<Rigidbody>("Deoderant(Clone)").velocity.z > 0);
+		Assert.True(Play.Get<Rigidbody>("Deoderant(Clone)").velocity.x > 10);
 		Play.Put("Ghost", 0, 300);
 		Play.Run("300");
 		Assert.Equal(5, Vector3.Distance(Play.At("Ghost"), Play.At("PlayerBn")), 0);

@@ -2,7 +2,7 @@
 // and the textures, fonts, styles and skins they take. Not Unity's code.
 namespace UnityEngine
 {
-	/// <summary>One GUI call of a frame, as the host reads it.</summary>
+	/// <summary>One GUI call of a frame, as the host reads it; its rect in screen pixels.</summary>
 	public class GuiCall
 	{
 		public string kind, text;
@@ -23,9 +23,11 @@ namespace UnityEngine
 		public static Color color = Color.white;
 		public static Matrix4x4 matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, Vector3.one);
 
+		/// <summary>Places the rect on the screen by the matrix's scale, the only part the scripts set.</summary>
 		static void Draw(string kind, Rect position, string text, Texture image)
 		{
-			Engine.drawn.Add(new GuiCall { kind = kind, rect = position, text = text, image = image, color = color });
+			Rect onScreen = new Rect(position.x * matrix.scale.x, position.y * matrix.scale.y, position.width * matrix.scale.x, position.height * matrix.scale.y);
+			Engine.drawn.Add(new GuiCall { kind = kind, rect = onScreen, text = text, image = image, color = color });
 		}
 
 		public static void Label(Rect position, string text) { Draw("Label", position, text, null); }

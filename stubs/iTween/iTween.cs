@@ -1,5 +1,6 @@
 // Replaces the iTween library: only what AIChase calls. MoveTo walks an object along a path at a
-// speed, facing along it, looping; Pause and Resume act on every tween; iTweenPath holds named paths.
+// speed, facing along it, looping; Pause and Resume act on one object's tweens; iTweenPath holds
+// named paths.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -35,8 +36,8 @@ public class iTween : MonoBehaviour
 		tween.loop = LoopType.loop.Equals(args["looptype"]);
 	}
 
-	public static void Pause() { foreach (iTween tween in FindObjectsOfType(typeof(iTween))) tween.isPaused = true; }
-	public static void Resume() { foreach (iTween tween in FindObjectsOfType(typeof(iTween))) tween.isPaused = false; }
+	public static void Pause(GameObject target) { foreach (iTween tween in target.GetComponents(typeof(iTween))) tween.isPaused = true; }
+	public static void Resume(GameObject target) { foreach (iTween tween in target.GetComponents(typeof(iTween))) tween.isPaused = false; }
 
 	void Update()
 	{
