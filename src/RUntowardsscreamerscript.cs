@@ -52,12 +52,12 @@ public class RUntowardsscreamerscript : MonoBehaviour
 		// Whichever Wangel arrives first switches all three from walking to EnemyScript chasing.
 		if (distance <= 10f)
 		{
-			this.Asd.GetComponent<RUntowardsscreamerscript>().enabled = false;
-			this.Asd1.GetComponent<RUntowardsscreamerscript>().enabled = false;
-			this.Asd2.GetComponent<RUntowardsscreamerscript>().enabled = false;
-			this.Chasepla.GetComponent<EnemyScript>().enabled = true;
-			this.Chasepla1.GetComponent<EnemyScript>().enabled = true;
-			this.Chasepla2.GetComponent<EnemyScript>().enabled = true;
+			this.Asd.enabled = false;
+			this.Asd1.enabled = false;
+			this.Asd2.enabled = false;
+			this.Chasepla.enabled = true;
+			this.Chasepla1.enabled = true;
+			this.Chasepla2.enabled = true;
 		}
 	}
 }

@@ -57,7 +57,7 @@ public class loadmenufromanywhere : MonoBehaviour
 		this.Corpse = GameObject.Find("PlayerBn").GetComponent<markcorpses>();
 		// Crosshair side is 1.25% of screen width, e.g. 1920 px wide gives 24 px and a centre at
 		// 12; OnGUI must use the same formula to keep the texture unstretched.
-		int size = (int)((float)Screen.width * 0.0125f);
+		int size = (int)(Screen.width * crossHairPercantage);
 		this.crossHairTex = new Texture2D(size, size, TextureFormat.RGBA32, false);
 		int half = size / 2;
 		// Clear every pixel first, because a new Texture2D does not start transparent.
@@ -123,8 +123,8 @@ public class loadmenufromanywhere : MonoBehaviour
 	{
 		// Every rect below is laid out for a 1920x1200 screen and scaled by this matrix to the
 		// real size.
-		this.scale.x = (float)Screen.width / this.originalWidth;
-		this.scale.y = (float)Screen.height / this.originalHeight;
+		this.scale.x = Screen.width / this.originalWidth;
+		this.scale.y = Screen.height / this.originalHeight;
 		this.scale.z = 1f;
 		// Save the incoming matrix so it can be restored at the end of OnGUI.
 		Matrix4x4 matrix = GUI.matrix;
@@ -167,7 +167,7 @@ public class loadmenufromanywhere : MonoBehaviour
 				GUI.Box(new Rect(850f, 400f, 300f, 500f), "Options");
 				// One slider drives both axes, so X and Y sensitivity always match, from 10 to
 				// 200.
-				FPSMouseLook.sensitivityY = (FPSMouseLook.sensitivityX = GUI.HorizontalSlider(new Rect(855f, 450f, 250f, 30f), FPSMouseLook.sensitivityX, 10f, 200f));
+				FPSMouseLook.sensitivityY = FPSMouseLook.sensitivityX = GUI.HorizontalSlider(new Rect(855f, 450f, 250f, 30f), FPSMouseLook.sensitivityX, 10f, 200f);
 				GUI.Label(new Rect(855f, 475f, 250f, 30f), "Mouse sensitivity");
 				if (GUI.Button(new Rect(890f, 850f, 195f, 30f), "Back"))
 				{
@@ -179,9 +179,9 @@ public class loadmenufromanywhere : MonoBehaviour
 		{
 			// Drawn in scaled GUI space, so the screen-centre rect is divided by the scale to stay at
 			// the centre at any screen size.
-			int size = (int)((float)Screen.width * 0.0125f);
+			int size = (int)(Screen.width * crossHairPercantage);
 			int half = size / 2;
-			GUI.DrawTexture(new Rect((float)(Screen.width / 2 - half) / this.scale.x, (float)(Screen.height / 2 - half) / this.scale.y, (float)size / this.scale.x, (float)size / this.scale.y), this.crossHairTex, ScaleMode.ScaleAndCrop);
+			GUI.DrawTexture(new Rect((Screen.width / 2 - half) / this.scale.x, (Screen.height / 2 - half) / this.scale.y, size / this.scale.x, size / this.scale.y), this.crossHairTex, ScaleMode.ScaleAndCrop);
 		}
 		if (this.dead)
 		{

@@ -14,7 +14,7 @@ public class playSoundCollision : MonoBehaviour
 		if (playerCollision.tag == "Player")
 		{
 			base.audio.PlayOneShot(this.collisionSound);
-			MonoBehaviour.print("play pickup sound");
+			print("play pickup sound");
 		}
 	}
 }

@@ -40,8 +40,8 @@ public class runtoplayer2 : MonoBehaviour
 		if (distance <= 10f)
 		{
 			// Once close, hand control over to EnemyScript and disable this walker.
-			this.Asd.GetComponent<runtoplayer2>().enabled = false;
-			this.Chasepla.GetComponent<EnemyScript>().enabled = true;
+			this.Asd.enabled = false;
+			this.Chasepla.enabled = true;
 		}
 	}
 }

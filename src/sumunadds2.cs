@@ -34,7 +34,7 @@ public class sumunadds2 : MonoBehaviour
 				this.screamed = true;
 			}
 			// This enables the Wangel2 runner that heads for Iwazaru2.
-			this.Asd.GetComponent<runtoplayer2>().enabled = true;
+			this.Asd.enabled = true;
 		}
 	}
 }
