@@ -21,7 +21,6 @@ public AudioClip gravelSound;
 	private float gravCooler = 0.8f;
 	private float gravTimer ;
 
-	//Part 1 variable declaration
 	public Transform enemy;
 	private Vector3 offset;
 	private float sqrLen;
@@ -41,17 +40,15 @@ public AudioClip gravelSound;
 {
 	
 		
-		//Part 2 variable definition
 		myTransform = transform;
-		GameObject camera =  GameObject.Find("StaticObject");
+		GameObject staticObject =  GameObject.Find("StaticObject");
 		// Start assumes an object tagged "Enemy" exists, because Update reads enemy.position every
 		// frame.
-		GameObject androidGameObject = GameObject.FindGameObjectWithTag("Enemy");
-		enemy = androidGameObject.transform;
+		enemy = GameObject.FindGameObjectWithTag("Enemy").transform;
 		//static camera for enemy proximity
-		if (camera)
+		if (staticObject)
 		{
-			staticRenderer = camera.renderer;
+			staticRenderer = staticObject.renderer;
 		}
 		else
 				Debug.LogWarning("No Static" + "Object" + "found..."); 		
@@ -91,7 +88,6 @@ void Update()
 		}
 		
 		
-		//Part 3
 
 
 

@@ -68,8 +68,7 @@ public class FPSInputControllerB : MonoBehaviour
 		myTransform = transform;
 
 		if(GameObject.FindGameObjectWithTag("Enemy") != null) {
-			GameObject obj = GameObject.FindGameObjectWithTag("Enemy");
-			enemy = obj.transform;
+			enemy = GameObject.FindGameObjectWithTag("Enemy").transform;
 		}
 		
 		

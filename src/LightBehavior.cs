@@ -22,9 +22,7 @@ public class LightBehavior : MonoBehaviour
 
 	// Use this for initialization
 	void Start () {
-		GameObject PlayerLight = GameObject.FindGameObjectWithTag("Torchlight");
-		// The Light must sit on this same object. The object found by the "Torchlight" tag is not
-		// used.
+		// The Light must sit on this same object.
 		torchLight = GetComponent<Light>();
 		
 

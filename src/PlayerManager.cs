@@ -183,13 +183,13 @@ public class PlayerManager : MonoBehaviour
 			if(radioPickedUp == true)
 			{
 			Debug.Log("throwing radio");
-			Rigidbody	torchClone = (Rigidbody)Object.Instantiate(
+			Rigidbody	radioClone = (Rigidbody)Object.Instantiate(
 			radioObject,
 			playerCamera.transform.position,
 			Quaternion.identity);
 			
 			// Launched from the camera position along the view direction.
-			torchClone.AddForce(playerCamera.transform.forward * 750f);
+			radioClone.AddForce(playerCamera.transform.forward * 750f);
 			
 			
 			

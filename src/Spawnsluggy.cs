@@ -15,7 +15,6 @@ public class Spawnsluggy : MonoBehaviour {
 			// stops any further spawns.
 			Instantiate(Sluggy, new Vector3(246,1,647), Quaternion.identity);
 			Object.Destroy(this);
-			Object.Destroy(this);
 		}
 	}
 }

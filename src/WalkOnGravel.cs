@@ -16,8 +16,8 @@ public class WalkOnGravel : MonoBehaviour {
 		}
 	}
 	
-	void OnTriggerExit(Collider gravel) {
-		if(gravel.collider.gameObject.tag == "Player") {
+	void OnTriggerExit(Collider playerCol) {
+		if(playerCol.collider.gameObject.tag == "Player") {
 			gravBool = false;
 		}
 	}

@@ -12,9 +12,9 @@ public class throwItem : MonoBehaviour
 	{
 		if (Input.GetMouseButtonDown(1))
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(this.DeoderantPrefab, base.transform.position, base.transform.rotation) as GameObject;
+			GameObject deoderant = UnityEngine.Object.Instantiate(this.DeoderantPrefab, base.transform.position, base.transform.rotation) as GameObject;
 			// Thrown along the thrower's facing, with the force the radio is thrown with.
-			gameObject.rigidbody.AddForce(base.transform.forward * 750f);
+			deoderant.rigidbody.AddForce(base.transform.forward * 750f);
 		}
 	}
 }
