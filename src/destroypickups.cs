@@ -9,9 +9,9 @@ public class destroypickups : MonoBehaviour
 	/// <summary>
 	/// Removes this object the first time a Player-tagged collider enters.
 	/// </summary>
-	void OnTriggerEnter(Collider lightoff)
+	void OnTriggerEnter(Collider player)
 	{
-		if (lightoff.tag == "Player") 
+		if (player.tag == "Player") 
 		{
 			// destroy torch and radio etc
 			Destroy(gameObject);

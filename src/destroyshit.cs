@@ -10,8 +10,8 @@ public class destroyshit : MonoBehaviour {
 	/// <summary>
 	/// Any collider destroys this object, not only the player.
 	/// </summary>
-	void OnTriggerEnter(Collider gateopen) {
-	Debug.Log(gateopen);
+	void OnTriggerEnter(Collider other) {
+	Debug.Log(other);
 		Destroy(gameObject);
 	}
 }
